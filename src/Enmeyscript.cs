@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class Enmeyscript : MonoBehaviour
+{
+	void OnTriggerEnter(Collider other)
+	{
+        if (other.gameObject.tag == "Player")
+        {
+            // A kinematic Rigidbody stops physics moving the player. The level fails two seconds
+            // later.
+            GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody>().isKinematic = true;
+            Invoke("EnmeyAttack", 2);
+        }
+
+	}
+    void EnmeyAttack()
+    {
+        GameManager.islevelfailed=true;
+    }
+
+
+
+}
