@@ -295,19 +295,21 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
 
         /// <summary>
-        /// Host side: runs one frame that lasts the given seconds before timeScale: Start where it is
-        /// due, Update, the Invokes that fall due, then OnGUI, on each live behaviour.
+        /// Host side: runs one frame that lasts the given seconds before timeScale: Start on each live
+        /// behaviour not yet started, also those that another's Start creates, then Update, the
+        /// Invokes that fall due, and OnGUI.
         /// </summary>
         public static void RunFrame(float seconds)
         {
             deltaTime = seconds * timeScale;
             time += deltaTime;
-            var behaviours = GameObject.Active.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
-            foreach (var behaviour in behaviours.Where(b => b.Live && !b.started))
+            MonoBehaviour unstarted;
+            while ((unstarted = Behaviours().FirstOrDefault(b => b.enabled && !b.started)) != null)
             {
-                behaviour.started = true;
-                behaviour.Call("Start");
+                unstarted.started = true;
+                unstarted.Call("Start");
             }
+            var behaviours = Behaviours().ToList();
             foreach (var behaviour in behaviours.Where(b => b.Live && b.started))
             {
                 behaviour.Call("Update");
@@ -321,6 +323,11 @@ namespace UnityEngine
             {
                 behaviour.Call("OnGUI");
             }
+        }
+
+        static IEnumerable<MonoBehaviour> Behaviours()
+        {
+            return GameObject.Active.SelectMany(g => g.components).OfType<MonoBehaviour>();
         }
 
         internal static void Schedule(float delay, MonoBehaviour owner, Action action)

@@ -13,7 +13,7 @@ using Xunit;
 /// </summary>
 public abstract class SceneTest
 {
-    protected const float Frame = 0.02f;
+    protected const float Frame = Scenes.Frame;
 
     protected SceneTest()
     {
@@ -33,10 +33,7 @@ public abstract class SceneTest
 
     protected static void Play(float seconds)
     {
-        for (var frames = (int)Math.Round(seconds / Frame); frames > 0; frames--)
-        {
-            Time.RunFrame(Frame);
-        }
+        Scenes.Play(seconds);
     }
 
     protected static GameObject Car(string tag)
