@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static Scenes;
 
 /// <summary>
 /// GameManager's jobs, on the example's mission scene as the program builds and plays it.
@@ -27,11 +28,6 @@ public class GameManagerTests : SceneTest
     static GameObject Player
     {
         get { return GameObject.FindGameObjectWithTag("Player"); }
-    }
-
-    static bool Showing(GameObject panel)
-    {
-        return panel.activeSelf;
     }
 
     [Fact]
@@ -72,14 +68,14 @@ public class GameManagerTests : SceneTest
         var clock = manager.time.value;
         Play(10f);
         Assert.Equal(clock, manager.time.value, 2);
-        Assert.True(Showing(manager.panel[0]));
-        Assert.False(Showing(manager.mainControlsPanel));
+        Assert.True(manager.panel[0].activeSelf);
+        Assert.False(manager.mainControlsPanel.activeSelf);
 
         manager.LetGo();
         Play(10f);
         Assert.Equal(350f, manager.time.value, 0);
-        Assert.False(Showing(manager.panel[0]));
-        Assert.True(Showing(manager.mainControlsPanel));
+        Assert.False(manager.panel[0].activeSelf);
+        Assert.True(manager.mainControlsPanel.activeSelf);
     }
 
     [Fact]
@@ -89,17 +85,17 @@ public class GameManagerTests : SceneTest
         GameManager.CounterFailed = 3;
         Play(65.05f);
         Assert.Equal(11f, manager.time.value, 0);
-        Assert.False(Showing(manager.panel[2]));
+        Assert.False(manager.panel[2].activeSelf);
         Play(0.1f);
-        Assert.True(Showing(manager.panel[2]));
-        Assert.False(Showing(manager.mainControlsPanel));
+        Assert.True(manager.panel[2].activeSelf);
+        Assert.False(manager.mainControlsPanel.activeSelf);
         Assert.Equal(3, PlayerPrefs.GetInt("Failed"));
         Assert.Equal(new[] { "video" }, Advertisement.shown);
 
         manager.failed_panel();
         Assert.Equal(100f, manager.time.value);
-        Assert.False(Showing(manager.panel[2]));
-        Assert.True(Showing(manager.mainControlsPanel));
+        Assert.False(manager.panel[2].activeSelf);
+        Assert.True(manager.mainControlsPanel.activeSelf);
     }
 
     [Fact]
@@ -113,7 +109,7 @@ public class GameManagerTests : SceneTest
         Assert.Equal(2, PlayerPrefs.GetInt("currentLevel"));
         Assert.Equal(3, PlayerPrefs.GetInt("LevelsCompleted"));
         Assert.Equal(11, PlayerPrefs.GetInt("Score"));
-        Assert.True(Showing(manager.panel[1]));
+        Assert.True(manager.panel[1].activeSelf);
         Assert.Equal(0.0001f, Time.timeScale);
         Assert.Equal(new[] { "video" }, Advertisement.shown);
         Play(1f);
@@ -127,14 +123,14 @@ public class GameManagerTests : SceneTest
         manager.taskscompleted();
         Play(Frame);
         Assert.Equal(4, PlayerPrefs.GetInt("currentLevel"));
-        Assert.True(Showing(manager.panel[1]));
+        Assert.True(manager.panel[1].activeSelf);
 
         manager = Load(7);
         manager.panel[2].SetActive(true);
         manager.FamilyRescued();
         Play(Frame);
         Assert.Equal(8, PlayerPrefs.GetInt("currentLevel"));
-        Assert.False(Showing(manager.panel[1]));
+        Assert.False(manager.panel[1].activeSelf);
         Assert.Equal(1f, Time.timeScale);
     }
 
@@ -223,14 +219,14 @@ public class GameManagerTests : SceneTest
     {
         var manager = Load(1);
         manager.Pause();
-        Assert.True(Showing(manager.panel[3]));
-        Assert.False(Showing(manager.mainControlsPanel));
+        Assert.True(manager.panel[3].activeSelf);
+        Assert.False(manager.mainControlsPanel.activeSelf);
         Assert.Equal(0.0001f, Time.timeScale);
         Assert.Equal(new[] { "video" }, Advertisement.shown);
 
         manager.Resume();
-        Assert.False(Showing(manager.panel[3]));
-        Assert.True(Showing(manager.mainControlsPanel));
+        Assert.False(manager.panel[3].activeSelf);
+        Assert.True(manager.mainControlsPanel.activeSelf);
         Assert.Equal(1f, Time.timeScale);
     }
 

@@ -13,8 +13,6 @@ using Xunit;
 /// </summary>
 public abstract class SceneTest
 {
-    protected const float Frame = Scenes.Frame;
-
     protected SceneTest()
     {
         SceneManager.scenes = new (string, Action)[] { ("Test", () => { }) };
@@ -29,11 +27,6 @@ public abstract class SceneTest
                 field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
             }
         }
-    }
-
-    protected static void Play(float seconds)
-    {
-        Scenes.Play(seconds);
     }
 
     protected static GameObject Car(string tag)

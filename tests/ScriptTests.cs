@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
+using static Scenes;
 
 public class ScriptTests : SceneTest
 {
