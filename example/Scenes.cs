@@ -125,7 +125,7 @@ public static class Scenes
         return zone.AddComponent<T>();
     }
 
-    static GameObject Car(GameObject car, string tag)
+    public static GameObject Car(GameObject car, string tag)
     {
         car.tag = tag;
         car.AddComponent<Rigidbody>();

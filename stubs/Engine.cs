@@ -58,7 +58,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            return GameObject.Active.SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+            return GameObject.ActiveComponents<T>().FirstOrDefault();
         }
     }
 
@@ -156,6 +156,11 @@ namespace UnityEngine
         internal static IEnumerable<GameObject> Active
         {
             get { return scene.Where(g => g.activeSelf); }
+        }
+
+        internal static IEnumerable<T> ActiveComponents<T>()
+        {
+            return Active.SelectMany(g => g.components).OfType<T>();
         }
 
         internal static void ClearScene()
@@ -304,12 +309,12 @@ namespace UnityEngine
             deltaTime = seconds * timeScale;
             time += deltaTime;
             MonoBehaviour unstarted;
-            while ((unstarted = Behaviours().FirstOrDefault(b => b.enabled && !b.started)) != null)
+            while ((unstarted = GameObject.ActiveComponents<MonoBehaviour>().FirstOrDefault(b => b.enabled && !b.started)) != null)
             {
                 unstarted.started = true;
                 unstarted.Call("Start");
             }
-            var behaviours = Behaviours().ToList();
+            var behaviours = GameObject.ActiveComponents<MonoBehaviour>().ToList();
             foreach (var behaviour in behaviours.Where(b => b.Live && b.started))
             {
                 behaviour.Call("Update");
@@ -323,11 +328,6 @@ namespace UnityEngine
             {
                 behaviour.Call("OnGUI");
             }
-        }
-
-        static IEnumerable<MonoBehaviour> Behaviours()
-        {
-            return GameObject.Active.SelectMany(g => g.components).OfType<MonoBehaviour>();
         }
 
         internal static void Schedule(float delay, MonoBehaviour owner, Action action)

@@ -31,10 +31,7 @@ public abstract class SceneTest
 
     protected static GameObject Car(string tag)
     {
-        var car = new GameObject(tag) { tag = tag };
-        car.AddComponent<Rigidbody>();
-        car.AddComponent<Collider>();
-        return car;
+        return Scenes.Car(new GameObject(tag), tag);
     }
 
     protected static void Enter(Component zone, GameObject car)
