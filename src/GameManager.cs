@@ -92,6 +92,7 @@ public class GameManager : MonoBehaviour
         make_child = false;
         islevelWin = false;
         timeup = false;
+        car_modify = false;
         Time.timeScale = 1f;
          ads.requestInterstitialAd();
         t1 = Time.time;
@@ -182,7 +183,7 @@ public class GameManager : MonoBehaviour
             Debug.Log("level one selected ");
 
             panel[0].SetActive(true);
-            Instantiate(bolide);
+            bolide = Instantiate(bolide);
             bolide.transform.position = playerpos[i].transform.position;
             if (MainCamera == null)
             {
@@ -202,7 +203,7 @@ public class GameManager : MonoBehaviour
             Debug.Log("level 2 selected");
 
             mainControlsPanel.SetActive(true);
-            Instantiate(taxi);
+            taxi = Instantiate(taxi);
             Instantiate(male, p[0].transform.position, p[0].transform.rotation);
             p[5].SetActive(true);
             p[0].SetActive(true);
@@ -230,7 +231,7 @@ public class GameManager : MonoBehaviour
             Debug.Log("level one selected ");
 
             panel[0].SetActive(true);
-            Instantiate(bolide);
+            bolide = Instantiate(bolide);
             bolide.transform.position = playerpos[i].transform.position;
             if (MainCamera == null)
             {
@@ -242,7 +243,7 @@ public class GameManager : MonoBehaviour
         {
             numberofTasks = 2;
             i = PlayerPrefs.GetInt("currentLevel");
-            Instantiate(bike);
+            bike = Instantiate(bike);
             time.value = 120;
             bike.transform.position = playerpos[i].transform.position;
             bike.transform.rotation = playerpos[i].transform.rotation;
@@ -267,7 +268,7 @@ public class GameManager : MonoBehaviour
             Debug.Log("level one selected ");
 
             panel[0].SetActive(true);
-            Instantiate(bolide);
+            bolide = Instantiate(bolide);
             bolide.transform.position = playerpos[i].transform.position;
             if (MainCamera == null)
             {
@@ -287,8 +288,8 @@ public class GameManager : MonoBehaviour
             Debug.Log("level one selected ");
 
             panel[0].SetActive(true);
-            Instantiate(weapon_car);
-            bolide.transform.position = playerpos[i].transform.position;
+            weapon_car = Instantiate(weapon_car);
+            weapon_car.transform.position = playerpos[i].transform.position;
             if (MainCamera == null)
             {
                 GameObject.FindGameObjectWithTag("MainCamera").GetComponent<RCC_Camera>().playerCar = GameObject.FindGameObjectWithTag("Player").transform;
@@ -307,7 +308,7 @@ public class GameManager : MonoBehaviour
             Debug.Log("level one selected ");
 
             panel[0].SetActive(true);
-            Instantiate(bolide);
+            bolide = Instantiate(bolide);
             bolide.transform.position = playerpos[i].transform.position;
             if (MainCamera == null)
             {
@@ -322,7 +323,7 @@ public class GameManager : MonoBehaviour
         {
             numberofTasks = 1;
             i = PlayerPrefs.GetInt("currentLevel");
-            Instantiate(gfCar);
+            gfCar = Instantiate(gfCar);
             time.value = 180;
             mainControlsPanel.SetActive(true);
             gfCar.transform.position = playerpos[i].transform.position;
@@ -346,7 +347,7 @@ public class GameManager : MonoBehaviour
             Debug.Log("level one selected ");
 
             panel[0].SetActive(true);
-            Instantiate(bolide);
+            bolide = Instantiate(bolide);
             bolide.transform.position = playerpos[i].transform.position;
             if (MainCamera == null)
             {
@@ -358,7 +359,7 @@ public class GameManager : MonoBehaviour
         {
             numberofTasks = 1;
             i = PlayerPrefs.GetInt("currentLevel");
-            Instantiate(weapon_car);
+            weapon_car = Instantiate(weapon_car);
             time.value = 180;
             p[6].SetActive(true);
             mainControlsPanel.SetActive(true);
@@ -376,7 +377,7 @@ public class GameManager : MonoBehaviour
         {
             numberofTasks = 1;
             i = PlayerPrefs.GetInt("currentLevel");
-            Instantiate(weapon_car);
+            weapon_car = Instantiate(weapon_car);
             time.value = 180;
             p[6].SetActive(false);
             weapon_car.transform.position = playerpos[i].transform.position;
@@ -394,7 +395,7 @@ public class GameManager : MonoBehaviour
         {
             numberofTasks = 1;
             i = PlayerPrefs.GetInt("currentLevel");
-            Instantiate(Truck);
+            Truck = Instantiate(Truck);
             time.value = 65;
             Truck.transform.position = playerpos[i].transform.position;
             Truck.transform.rotation = playerpos[i].transform.rotation;
@@ -416,7 +417,7 @@ public class GameManager : MonoBehaviour
             time.value = 180;
             i = PlayerPrefs.GetInt("currentLevel");
             ExtraTimebtn.SetActive(false);
-            Instantiate(weapon_car);
+            weapon_car = Instantiate(weapon_car);
             weapon_car.transform.position = playerpos[i].transform.position;
             weapon_car.transform.rotation = playerpos[i].transform.rotation;
             EndRaceBanner.SetActive(true);
@@ -438,7 +439,7 @@ public class GameManager : MonoBehaviour
             i = PlayerPrefs.GetInt("currentLevel");
             mainControlsPanel.SetActive(true);
             ExtraTimebtn.SetActive(false);
-            Instantiate(jeep_racer);
+            jeep_racer = Instantiate(jeep_racer);
             jeep_racer.transform.position = playerpos[i].transform.position;
             jeep_racer.transform.rotation = playerpos[i].transform.rotation;
           
@@ -673,7 +674,7 @@ public class GameManager : MonoBehaviour
             Debug.Log("Steal_car fasle");
 
         }
-        // car_modify is static and is only ever set true in this file, so once set it keeps
+        // car_modify is static and Start clears it for each level. Once set, it keeps
         // mission_points[13] shown on levels 4, 6 and 8.
         if (car_modify == true && (PlayerPrefs.GetInt("currentLevel") == 4 || PlayerPrefs.GetInt("currentLevel") == 6 || PlayerPrefs.GetInt("currentLevel") == 8))
         {

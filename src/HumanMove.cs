@@ -35,10 +35,13 @@ public class HumanMove : MonoBehaviour {
 			transform.LookAt (EndPosition);
 			// Speed is in units per second because it is scaled by deltaTime.
 			transform.position = Vector3.MoveTowards (transform.position, EndPosition.position, Speed  * Time.deltaTime);
-			Invoke("destory",2.5f);
+			if (!IsInvoking("destory")) {
+				Invoke("destory",2.5f);
+			}
 		}
 	}
 	void destory(){
+		ismove = false;
 		Destroy (GameObject.FindGameObjectWithTag("male"));
 		GameObject.FindGameObjectWithTag ("Player").GetComponent<Rigidbody> ().isKinematic = false;
 		GameManager.taxi_dest = true;

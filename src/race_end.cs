@@ -5,12 +5,13 @@ public class race_end : MonoBehaviour {
 	void OnTriggerEnter (Collider other)
 	{
 		// A player arrival schedules a win after 4 s, and a Racer arrival schedules a failure
-		// after 3 s.
+		// after 3 s. The first arrival closes the zone, so only one of them is scheduled.
 		if (other.gameObject.tag == "Player")		
 		{
 			GameObject.FindGameObjectWithTag ("Player").GetComponent<Rigidbody> ().isKinematic = true;
 
 			Invoke("WinRace",4f);
+			gameObject.SetActive (false);
 
 				
 		}
@@ -18,6 +19,7 @@ public class race_end : MonoBehaviour {
 		{
 			GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody>().isKinematic = true;
 			Invoke("Failed",3f);		
+			gameObject.SetActive (false);
 
 		}
 		else

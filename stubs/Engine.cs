@@ -48,7 +48,7 @@ namespace UnityEngine
             }
             if (t > 0f)
             {
-                Time.Schedule(t, null, () => Destroy(gameObject));
+                Time.Schedule(t, null, null, () => Destroy(gameObject));
                 return;
             }
             GameObject.scene.Remove(gameObject);
@@ -235,7 +235,12 @@ namespace UnityEngine
         /// </summary>
         public void Invoke(string methodName, float time)
         {
-            Time.Schedule(time, this, () => Call(methodName));
+            Time.Schedule(time, this, methodName, () => Call(methodName));
+        }
+
+        public bool IsInvoking(string methodName)
+        {
+            return Time.pending.Any(p => p.owner == this && p.method == methodName);
         }
 
         public static void print(object message)
@@ -294,7 +299,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        internal static readonly List<(float due, MonoBehaviour owner, Action action)> pending = new List<(float, MonoBehaviour, Action)>();
+        internal static readonly List<(float due, MonoBehaviour owner, string method, Action action)> pending = new List<(float, MonoBehaviour, string, Action)>();
         public static float timeScale = 1f;
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
@@ -330,12 +335,12 @@ namespace UnityEngine
             }
         }
 
-        internal static void Schedule(float delay, MonoBehaviour owner, Action action)
+        internal static void Schedule(float delay, MonoBehaviour owner, string method, Action action)
         {
-            pending.Add((time + delay, owner, action));
+            pending.Add((time + delay, owner, method, action));
         }
 
-        static (float due, MonoBehaviour owner, Action action) Due()
+        static (float due, MonoBehaviour owner, string method, Action action) Due()
         {
             return pending.Where(p => p.due <= time).OrderBy(p => p.due).FirstOrDefault();
         }

@@ -50,6 +50,7 @@ public class GameManagerTests : SceneTest
         Assert.Equal(180f, manager.time.value, 0);
         Assert.Equal(2, manager.numberofTasks);
         Assert.Equal("Taxi(Clone)", Player.name);
+        Assert.Equal(manager.playerpos[1].transform.position, Player.transform.position);
         Assert.Same(Player.transform, FollowCamera.playerCar);
         Assert.Same(Player.transform, UnityEngine.Object.FindObjectOfType<MapCanvasController>().playerTransform);
 
@@ -59,6 +60,10 @@ public class GameManagerTests : SceneTest
         Assert.Equal(18.5f, FollowCamera.distance);
         Assert.Equal(10f, FollowCamera.height);
         Assert.True(manager.mission_points[14].activeSelf);
+
+        manager = Load(5);
+        Assert.Equal("WeaponCar(Clone)", Player.name);
+        Assert.Equal(manager.playerpos[5].transform.position, Player.transform.position);
     }
 
     [Fact]
@@ -144,7 +149,7 @@ public class GameManagerTests : SceneTest
         Assert.True(GameManager.car_modify);
 
         var manager = Load(8);
-        Assert.True(manager.mission_points[13].activeSelf);
+        Assert.False(manager.mission_points[13].activeSelf);
         GameManager.mission_yes = true;
         Play(Frame);
         Assert.Equal(9, PlayerPrefs.GetInt("currentLevel"));

@@ -21,16 +21,23 @@ public class ScriptTests : SceneTest
 
         Enter(zone, player);
         Assert.True(Frozen(player));
+        Enter(zone, Car("Racer"));
         Play(3.9f);
-        Assert.False(GameManager.islevelWin);
+        Assert.False(GameManager.islevelWin || GameManager.islevelfailed);
         Play(0.2f);
         Assert.True(GameManager.islevelWin);
+        Assert.False(GameManager.islevelfailed);
 
+        GameManager.islevelWin = false;
+        zone = Make<race_end>();
         Enter(zone, Car("Racer"));
+        Enter(zone, player);
         Play(2.9f);
         Assert.False(GameManager.islevelfailed);
         Play(0.2f);
         Assert.True(GameManager.islevelfailed);
+        Play(1f);
+        Assert.False(GameManager.islevelWin);
     }
 
     [Fact]
@@ -221,6 +228,7 @@ public class ScriptTests : SceneTest
     {
         var passenger = Make<HumanMove>("male");
         var animation = passenger.gameObject.AddComponent<Animation>();
+        Make<HumanMove>().gameObject.AddComponent<Animation>();
         var player = Car("Player");
         player.transform.position = new Vector3(0f, 0f, 10f);
         player.GetComponent<Rigidbody>().isKinematic = true;
@@ -236,6 +244,12 @@ public class ScriptTests : SceneTest
         Assert.Null(GameObject.FindGameObjectWithTag("male"));
         Assert.True(GameManager.taxi_dest);
         Assert.False(Frozen(player));
+
+        GameManager.taxi_dest = false;
+        player.GetComponent<Rigidbody>().isKinematic = true;
+        Play(1f);
+        Assert.False(HumanMove.ismove || GameManager.taxi_dest);
+        Assert.True(Frozen(player));
     }
 
     [Fact]
