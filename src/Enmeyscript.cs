@@ -9,11 +9,11 @@ public class Enmeyscript : MonoBehaviour
             // A kinematic Rigidbody stops physics moving the player. The level fails two seconds
             // later.
             GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody>().isKinematic = true;
-            Invoke("EnmeyAttack", 2);
+            Invoke("EnemyAttack", 2);
         }
 
 	}
-    void EnmeyAttack()
+    void EnemyAttack()
     {
         GameManager.islevelfailed=true;
     }

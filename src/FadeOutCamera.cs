@@ -34,7 +34,7 @@ public class FadeOutCamera : MonoBehaviour
         {
             fadeIn = true;
             fadeDir = 1;
-            Invoke("fad", 4);
+            Invoke("fadeOut", 4);
 
         }
 
@@ -55,7 +55,7 @@ public class FadeOutCamera : MonoBehaviour
     /// <summary>
     /// Four seconds after full black, the fade turns back to darkening.
     /// </summary>
-    void fad()
+    void fadeOut()
     {
         if (fadeDir == 1)
         {

@@ -35,12 +35,12 @@ public class HumanMove : MonoBehaviour {
 			transform.LookAt (EndPosition);
 			// Speed is in units per second because it is scaled by deltaTime.
 			transform.position = Vector3.MoveTowards (transform.position, EndPosition.position, Speed  * Time.deltaTime);
-			if (!IsInvoking("destory")) {
-				Invoke("destory",2.5f);
+			if (!IsInvoking("destroy")) {
+				Invoke("destroy",2.5f);
 			}
 		}
 	}
-	void destory(){
+	void destroy(){
 		ismove = false;
 		Destroy (GameObject.FindGameObjectWithTag("male"));
 		GameObject.FindGameObjectWithTag ("Player").GetComponent<Rigidbody> ().isKinematic = false;

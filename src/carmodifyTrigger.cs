@@ -17,10 +17,10 @@ public class carmodifyTrigger : MonoBehaviour {
 		{
 			GameObject.FindGameObjectWithTag ("Player").GetComponent<Rigidbody>().isKinematic = true;
 			car_modify.enabled = true;
-			Invoke ("Camera_taxi", 5f);
+			Invoke ("Camera_car_modify", 5f);
 		}
 	}
-	void Camera_taxi()
+	void Camera_car_modify()
 	{
 		
 		// Unfreeze the car before showing the end trigger, so the player can drive into it.

@@ -7,17 +7,13 @@ public class steal_car : MonoBehaviour {
 		if (other.gameObject.tag == "Player")		
 		{
 			GameObject.FindGameObjectWithTag ("Player").GetComponent<Rigidbody> ().isKinematic = true;
-			Invoke ("Destroy",3f);
+			Invoke ("DestroyPlayer",3f);
 		}
 
 	}
 
 
-	/// <summary>
-	/// Invoke reaches this method by name. The call inside passes an argument, so it resolves to
-	/// Object.Destroy and not to this method.
-	/// </summary>
-	void Destroy()
+	void DestroyPlayer()
 	{
 		Destroy (GameObject.FindGameObjectWithTag ("Player"));
 		GameManager.Steal_car_triggered = true;
