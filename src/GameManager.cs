@@ -15,8 +15,7 @@ public class GameManager : MonoBehaviour
 
     private float m_startingMinutes, m_miliseconds, m_seconds, m_mins, TimeLeft;
     [SerializeField]
-    private UnityEngine.UI.Text[] paneltext;
-    [SerializeField]
+    private Text[] paneltext;
     public static bool isnext;
     public static bool islevelWin = false;
 
@@ -226,7 +225,7 @@ public class GameManager : MonoBehaviour
             i = PlayerPrefs.GetInt("currentLevel");
             mission_points[0].SetActive(true);
            
-            mission_points[0].transform.position = new Vector3(p[1].transform.position.x, p[1].transform.position.y,p[1].transform.position.z);
+            mission_points[0].transform.position = p[1].transform.position;
             numberofTasks = 7;
             Debug.Log("level one selected ");
 
@@ -264,7 +263,7 @@ public class GameManager : MonoBehaviour
             i = PlayerPrefs.GetInt("currentLevel");
             mission_points[0].SetActive(true);
             numberofTasks = 7;
-            mission_points[0].transform.position = new Vector3(p[4].transform.position.x, p[4].transform.position.y, p[4].transform.position.z);
+            mission_points[0].transform.position = p[4].transform.position;
             Debug.Log("level one selected ");
 
             panel[0].SetActive(true);
@@ -284,7 +283,7 @@ public class GameManager : MonoBehaviour
             i = PlayerPrefs.GetInt("currentLevel");
             mission_points[0].SetActive(true);
             numberofTasks = 7;
-            mission_points[0].transform.position = new Vector3(p[6].transform.position.x, p[6].transform.position.y, p[6].transform.position.z);
+            mission_points[0].transform.position = p[6].transform.position;
             Debug.Log("level one selected ");
 
             panel[0].SetActive(true);
@@ -304,7 +303,7 @@ public class GameManager : MonoBehaviour
             i = PlayerPrefs.GetInt("currentLevel");
             mission_points[0].SetActive(true);
             numberofTasks = 7;
-            mission_points[0].transform.position = new Vector3(p[6].transform.position.x, p[6].transform.position.y, p[6].transform.position.z);
+            mission_points[0].transform.position = p[6].transform.position;
             Debug.Log("level one selected ");
 
             panel[0].SetActive(true);
@@ -342,7 +341,7 @@ public class GameManager : MonoBehaviour
             mission_points[0].SetActive(true);
             numberofTasks = 7;
             mission_points[13].SetActive(false);
-            mission_points[0].transform.position = new Vector3(objects[3].transform.position.x, objects[3].transform.position.y, objects[3].transform.position.z);
+            mission_points[0].transform.position = objects[3].transform.position;
             
             Debug.Log("level one selected ");
 
@@ -668,7 +667,7 @@ public class GameManager : MonoBehaviour
             {
                 GameObject.FindGameObjectWithTag("MainCamera").GetComponent<RCC_Camera>().playerCar = GameObject.FindGameObjectWithTag("Vgo").transform;
                 Debug.Log("Vgo Camera Assigned");
-                FindObjectOfType<MapCanvasController>().GetComponent<MapCanvasController>().playerTransform = steal_Vgo.transform;
+                FindObjectOfType<MapCanvasController>().playerTransform = steal_Vgo.transform;
             }
             mission_points[10].SetActive(true);
             Debug.Log("Steal_car fasle");

@@ -7,6 +7,6 @@ public class mini_map_script : MonoBehaviour
 	void Start ()
 	{
 		// Gives the mini-map this object's transform as the player position to track.
-		FindObjectOfType<MapCanvasController>().GetComponent<MapCanvasController> ().playerTransform = gameObject.transform;
+		FindObjectOfType<MapCanvasController>().playerTransform = gameObject.transform;
 	}
 }

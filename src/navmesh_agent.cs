@@ -23,7 +23,7 @@ public class navmesh_agent : MonoBehaviour {
 	    {
 	        // The agent is re-targeted every frame so it keeps following the player as the player
 	        // moves.
-	        agent.SetDestination(new Vector3(target.gameObject.transform.position.x, target.gameObject.transform.position.y, target.gameObject.transform.position.z));
+	        agent.SetDestination(target.transform.position);
 	    }
 	}
 
